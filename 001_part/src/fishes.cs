@@ -1,0 +1,117 @@
+using UnityEngine;
+using System.Collections;
+
+public class fishes : MonoBehaviour {
+	public Transform target;
+	public Transform myt;
+	public float speedy;
+	
+	public ParticleSystem spl;
+	public GameObject roar;
+	
+	public int randy;
+	public int randy2;
+	
+	public float delay1;
+	public float delay2;
+	public float delay3;
+	
+	
+	public GameObject f2;
+	public firefishmissile missile;
+	public virtual void Awake () {
+		// check only attacks while this is 0, so a boss kill ends the attacks.
+		spmaster.bosskills=0;
+		GetComponent<Animation>()["fish1"].speed=speedy;
+	}
+	public virtual void check () {
+		if(spmaster.bosskills==0){
+		// Values 0 to 19, so each attack has an even chance.
+		randy=Random.Range(0,20);
+		if(randy<10)
+		StartCoroutine(fish1());
+		else StartCoroutine(fish2());
+			
+		}
+	}
+
+	
+	public virtual IEnumerator fish1() {
+		
+		// Skips the attack if either attack is still playing, so they never overlap.
+		if(!GetComponent<Animation>().IsPlaying("fish1") && !f2.GetComponent<Animation>().IsPlaying("searock1")){
+		
+		float zz=target.position.z;
+		Vector3 tt= myt.transform.position; float rr; float oo; tt.z=rr=zz; myt.transform.position=tt;
+		
+			 zz=target.position.x;
+			tt= myt.transform.position; rr= tt.x=zz; myt.transform.position=tt;
+
+			GetComponent<Animation>().CrossFade("fish1");
+			
+			StartCoroutine(blow());
+			
+			// The missile fires three seconds after the lunge starts.
+			yield return new WaitForSeconds(3);
+			missile.fire();
+
+	}
+	
+	}
+	
+		public virtual IEnumerator fish2() {
+		
+		if(!f2.GetComponent<Animation>().IsPlaying("searock1") && !GetComponent<Animation>().IsPlaying("fish1")){
+		
+		
+			// Values 1 to 3 pick one of three headings for the rock.
+			randy2=Random.Range(1,4);
+			if(randy2==1){
+				int aa=180;
+				Vector3 st=  f2.transform.eulerAngles; float an;  st.y=an=aa; f2.transform.eulerAngles=st;
+			}
+			if(randy2==2){
+				int aa=300;
+				Vector3 st=  f2.transform.eulerAngles; float an;  st.y=an=aa; f2.transform.eulerAngles=st;
+			}
+			if(randy2==3){
+				int aa=100;
+				Vector3 st=  f2.transform.eulerAngles; float an;  st.y=an=aa; f2.transform.eulerAngles=st;
+			}
+			f2.GetComponent<Animation>().Play();
+			yield return new WaitForSeconds(1);
+			GetComponent<AudioSource>().Play();
+
+			roar.GetComponent<AudioSource>().Play();
+
+
+			// The delays add up. The sound repeats at 1+delay1, then a further delay2, then delay3
+			// seconds.
+			yield return new WaitForSeconds(delay1);
+			GetComponent<AudioSource>().Play();
+		
+		
+		
+			yield return new WaitForSeconds(delay2);
+			GetComponent<AudioSource>().Play();
+		
+		
+		
+			yield return new WaitForSeconds(delay3);
+			GetComponent<AudioSource>().Play();
+		
+		}
+	
+	}
+	
+	
+	
+	public virtual IEnumerator blow () {
+		yield return new WaitForSeconds(1);
+		GetComponent<AudioSource>().Play();
+	}
+	
+	public virtual void Main() {
+		InvokeRepeating("check",8,5);
+	}
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+[System.Serializable]
+public class scrolltexture02 : MonoBehaviour
+{
+    public float scrollSpeed = 0.5f;
+    public float offset;
+
+    public virtual void Start()
+    {
+    }
+
+    /// <summary>
+    /// Scrolls the main texture along positive v only. Nothing else changes.
+    /// </summary>
+    public virtual void tex()
+    {
+        offset += scrollSpeed * Time.deltaTime;
+        renderer.material.mainTextureOffset = new Vector2(0f, offset);
+    }
+
+    public virtual void Main()
+    {
+        // tex first runs after 0.05 s, then every 0.05 s.
+        InvokeRepeating("tex", 0.05f, 0.05f);
+    }
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+
+[System.Serializable]
+public class selkeyb : MonoBehaviour
+{
+    public bool once;
+    public kbmousesingleplayer2 other;
+
+    /// <summary>
+    /// Inside this method other is the collider. loady uses the other field.
+    /// </summary>
+    public virtual void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            // Turns joystick off before the menu is switched to keyboard.
+            spmaster.joystick = false;
+            print("keyb");
+            loady();
+        }
+    }
+
+    public virtual void loady()
+    {
+        // once limits keyboard() to the first player entry on this trigger.
+        if (!once)
+        {
+            once = true;
+            other.keyboard();
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}
