@@ -46,4 +46,71 @@ public class BootTests : GameTest
         Engine.Frame();
         Assert.True(s.once);
     }
+
+    [Theory]
+    [InlineData(true, false, "menuspmp")]
+    [InlineData(false, false, "menu")]
+    [InlineData(true, true, "menuspmpmobile")]
+    public void J01_the_fetched_version_equal_to_mpmaster_version_opens_the_menu_of_the_build(bool demo, bool mobile, string menu)
+    {
+        mpmaster.demo = demo;
+        mpmaster.mobile = mobile;
+        using var server = new WebServer();
+        var s = Splash();
+        var label = Add<GUIText>(s.gameObject);
+        Add<showurl>(s.gameObject);
+        Assert.True(Engine.RunUntil(() => Engine.Loads.Count > 0, 200));
+        Assert.Equal(new[] { menu }, Engine.Loads);
+        Assert.Equal("skybattlesversion6", mpmaster.check);
+        // The fetch starts in frame 101, its answer is read in the next frame, the menu loads 1 s later.
+        Assert.Equal(102 + 50, Engine.frameCount);
+        Assert.Equal(mpmaster.check, label.text);
+    }
+
+    [Fact]
+    public void J01_another_version_loads_the_version_scene()
+    {
+        mpmaster.version = "skybattlesversion7";
+        using var server = new WebServer();
+        Splash();
+        Assert.True(Engine.RunUntil(() => Engine.Loads.Count > 0, 200));
+        Assert.Equal(new[] { "version" }, Engine.Loads);
+        Assert.Contains("GET www.studio.example/pcdemoskybattlesversion3.txt 200", server.Requests());
+    }
+
+    [Fact]
+    public void J01_a_failed_fetch_loads_the_version_scene()
+    {
+        System.Environment.SetEnvironmentVariable(WWW.ServerVariable, "http://127.0.0.1:" + WebServer.FreePort());
+        Splash();
+        Assert.True(Engine.RunUntil(() => Engine.Loads.Count > 0, 200));
+        System.Environment.SetEnvironmentVariable(WWW.ServerVariable, null);
+        Assert.Equal(new[] { "version" }, Engine.Loads);
+        Assert.Equal("", mpmaster.check);
+    }
+
+    [Theory]
+    [InlineData("", "hacked")]
+    [InlineData("http://chat.kongregate.com/games/sky", null)]
+    public void J02_sitelock_loads_hacked_unless_the_page_is_on_the_allowed_host(string page, string level)
+    {
+        Application.absoluteURL = page;
+        Script<sitelock>();
+        Engine.Frame();
+        Assert.Equal(level, Engine.Loads.Count > 0 ? Engine.Loads[0] : null);
+    }
+
+    [Theory]
+    [InlineData("http://gamejolt.net/games/sky", true, null)]
+    [InlineData("http://unlisted.example/sky", true, "hacked")]
+    [InlineData("http://wooglie.com/gamejolt/sky", true, "hacked")]
+    [InlineData("http://unlisted.example/sky", false, null)]
+    public void J02_sitelockfgl_allows_listed_hosts_blocks_listed_fragments_and_acts_only_on_the_web(string page, bool web, string level)
+    {
+        Application.absoluteURL = page;
+        mpmaster.web = web;
+        Script<sitelockfgl>();
+        Engine.Frame();
+        Assert.Equal(level, Engine.Loads.Count > 0 ? Engine.Loads[0] : null);
+    }
 }

@@ -22,9 +22,6 @@ public class FlightTests : GameTest
         Engine.Frame();
         Assert.Equal(y + 45 * Time.deltaTime, cam.transform.position.y, 3);
 
-        Engine.Seconds(2.9f);
-        Assert.Empty(Engine.Loads);
-        Engine.Seconds(0.1f);
-        Assert.Equal(new[] { "scoreend" }, Engine.Loads);
+        LoadsAfter(3 - Engine.DeltaTime, "scoreend");
     }
 }

@@ -73,6 +73,18 @@ public abstract class GameTest
         Engine.Frame();
     }
 
+    /// <summary>
+    /// Runs the frames up to s seconds after the last frame run: the levels load in the last one
+    /// and not before.
+    /// </summary>
+    protected static void LoadsAfter(float s, params string[] levels)
+    {
+        Engine.Frames((int)System.Math.Round(s / Engine.DeltaTime) - 1);
+        Xunit.Assert.Empty(Engine.Loads);
+        Engine.Frame();
+        Xunit.Assert.Equal(levels, Engine.Loads);
+    }
+
     protected static Animation Clips(GameObject go, params string[] names)
     {
         var a = go.animation ?? Add<Animation>(go);

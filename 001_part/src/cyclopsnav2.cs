@@ -295,10 +295,8 @@ public class cyclopsnav2 : MonoBehaviour {
 			StartCoroutine(jumpback());
 		}
 		
-		// && binds tighter than ||, so the zone tests on the right side of || ignore dir and, in
-		// those cases, !die.
 		if(roto && !attacking)
-			if(dir==1 && spmaster.zone==2 || spmaster.zone==3 && !die){
+			if(dir==1 && (spmaster.zone==2 || spmaster.zone==3) && !die){
 				StartCoroutine(right());  
 			}
 		
@@ -307,7 +305,7 @@ public class cyclopsnav2 : MonoBehaviour {
 			
 				StartCoroutine(left());  
 			}
-		else  if(dir==2 && spmaster.zone==3 || spmaster.zone==4 && !die){
+		else  if(dir==2 && (spmaster.zone==3 || spmaster.zone==4) && !die){
 			
 			
 				StartCoroutine(right());  
@@ -320,7 +318,7 @@ public class cyclopsnav2 : MonoBehaviour {
 			
 		}
 			
-		else if(dir==3 && spmaster.zone==4|| spmaster.zone==1 && !die){
+		else if(dir==3 && (spmaster.zone==4|| spmaster.zone==1) && !die){
 			
 				
 				StartCoroutine(right());  
@@ -333,7 +331,7 @@ public class cyclopsnav2 : MonoBehaviour {
 				StartCoroutine(left());  
 			}
 			
-			else if(dir==4 && spmaster.zone==1|| spmaster.zone==2 && !die){
+			else if(dir==4 && (spmaster.zone==1|| spmaster.zone==2) && !die){
 				
 			
 				StartCoroutine(right());  

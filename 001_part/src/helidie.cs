@@ -13,8 +13,7 @@ public class helidie : MonoBehaviour {
 	public Transform spawnerparent;
 	public helispawnanim spawnanim;
 	public helidie() { }
-	public void awake() {
-		// Named awake in lower case, so Unity never calls it as Awake.
+	public void Awake() {
 		collider.enabled = false;
 		viz.renderer.enabled = false;
 	}

@@ -36,8 +36,7 @@ s2.collider.enabled = true;
  }
 public void way () {
 print("way");
-// Integer Range excludes the upper bound, so this is always 0.
-var randy = Random.Range(0, 1);
+var randy = Random.Range(0, 100);
 if (randy < 50)
 StartCoroutine(changeparent());
 else

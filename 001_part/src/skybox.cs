@@ -11,7 +11,7 @@ public class skybox : MonoBehaviour {
 	
 	// Maps other than these two names keep the camera's current skybox; skymat3 is never assigned
 	// here.
-	if (mpmaster.map == "Clacio") ((Skybox)Camera.main.GetComponent(typeof(Skybox))).material = skymat1;
+	if (mpmaster.map == "Glacio") ((Skybox)Camera.main.GetComponent(typeof(Skybox))).material = skymat1;
 	if (mpmaster.map == "Nato") ((Skybox)Camera.main.GetComponent(typeof(Skybox))).material = skymat2;
 
 	}
