@@ -85,6 +85,9 @@ public abstract class GameTest
         Xunit.Assert.Equal(levels, Engine.Loads);
     }
 
+    protected static void Near(Vector3 expected, Vector3 actual, float within = 0.05f) =>
+        Xunit.Assert.True((expected - actual).magnitude < within, $"expected {expected}, got {actual}");
+
     protected static Animation Clips(GameObject go, params string[] names)
     {
         var a = go.animation ?? Add<Animation>(go);
