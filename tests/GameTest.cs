@@ -85,6 +85,14 @@ public abstract class GameTest
         Xunit.Assert.Equal(levels, Engine.Loads);
     }
 
+    /// <summary>How many objects in the scene have the name (they are renamed as they are counted).</summary>
+    protected static int Count(string name)
+    {
+        int n = 0;
+        for (GameObject g; (g = GameObject.Find(name)) != null; n++) g.name = "counted";
+        return n;
+    }
+
     protected static void Near(Vector3 expected, Vector3 actual, float within = 0.05f) =>
         Xunit.Assert.True((expected - actual).magnitude < within, $"expected {expected}, got {actual}");
 
