@@ -4,10 +4,10 @@ using Xunit;
 
 public class BossTests : GameTest
 {
-    static GameObject Missile() => Body("missile", new Vector3(0, 900, 0));
+    internal static GameObject Missile() => Body("missile", new Vector3(0, 900, 0));
 
     /// <summary>The missile flies into the trigger and out again.</summary>
-    static void Hit(GameObject missile, Component target)
+    internal static void Hit(GameObject missile, Component target)
     {
         Enter(missile, target);
         missile.transform.position = new Vector3(0, 900, 0);
@@ -74,7 +74,7 @@ public class BossTests : GameTest
         return nav;
     }
 
-    static T Part<T>(Vector3 at, GameObject boss) where T : Component
+    internal static T Part<T>(Vector3 at, GameObject boss) where T : Component
     {
         var part = Trigger<T>(at);
         dynamic d = part;
@@ -88,7 +88,7 @@ public class BossTests : GameTest
         return part;
     }
 
-    static gems Ending()
+    internal static gems Ending()
     {
         var player = Body("Player", new Vector3(0, -900, 0));
         var g = Add<gems>(player);

@@ -41,7 +41,7 @@ namespace UnityEngine
         public static readonly List<Exception> Errors = new List<Exception>();
 
         public static int frameCount { get; private set; }
-        internal static double time => frameCount * (double)DeltaTime;
+        internal static double time => frameCount / 50.0;
 
         /// <summary>Empties the scene and puts time, input, prefs and the records back to their start.</summary>
         public static void Reset()
