@@ -105,6 +105,11 @@ public class BossTests : GameTest
         var piece = Add<cyclopsparts>(Obj());
         piece.transform.parent = nav.death.transform;
         Add<Rigidbody>(piece.gameObject).isKinematic = true;
+        var blast = Add<cycexplosion>(Obj());
+        blast.transform.parent = nav.death.transform;
+        blast.xplo = Particles();
+        blast.fire = Particles();
+        blast.xplo2 = Engine.Prefab(Obj(name: "blast"));
         var boss = Obj();
         var ending = Ending();
         spmaster.gemcount = 1;
@@ -138,11 +143,14 @@ public class BossTests : GameTest
         Engine.Seconds(0.5f);
         Assert.True(nav.cyc.animation.IsPlaying("cycdie"));
         Assert.False(piece.rigidbody.isKinematic);
+        Assert.True(blast.xplo.isPlaying && blast.fire.isPlaying);
         Engine.Seconds(0.5f);
+        Assert.NotNull(GameObject.Find("blast(Clone)"));
         Assert.True(nav.cyc == null);
         Assert.Null(nav.death.transform.parent);
         Assert.True(Engine.RunUntil(() => Engine.Loads.Count > 0, 200));
         Assert.Equal(new[] { "score" }, Engine.Loads);
+        Assert.False(blast.xplo.isPlaying);
     }
 
     [Theory]
@@ -341,20 +349,23 @@ public class BossTests : GameTest
         Assert.Equal(1, Count("octmissile(Clone)"));
     }
 
-    [Fact]
-    public void J20_the_head_turns_level_toward_its_target_and_slows_when_the_plane_is_destroyed()
+    [Theory]
+    [InlineData(typeof(oclook))]
+    [InlineData(typeof(airshipnavigator2))]
+    public void J20_J26_heads_and_airships_turn_level_toward_their_target_and_slow_once_the_plane_is_destroyed(System.Type type)
     {
-        var look = Add<oclook>(Obj());
+        dynamic look = Add(Obj(), type);
         look.target = Obj(position: new Vector3(100, 50, 0)).transform;
         look.thetarget = Obj().transform;
         look.speed = 50;
         look.rotSpeed = 0.5f;
         Engine.Frames(100);
-        Assert.Equal(90, look.transform.eulerAngles.y, 1);
-        Assert.Equal(0, look.transform.eulerAngles.x, 1);
+        Transform turned = look.transform;
+        Assert.Equal(90, turned.eulerAngles.y, 1);
+        Assert.Equal(0, turned.eulerAngles.x, 1);
         spmaster.planeisdestroyed = true;
         Engine.Frame();
-        Assert.Equal(0.01f, look.rotSpeed);
+        Assert.Equal(0.01f, (float)look.rotSpeed);
     }
 
     [Fact]
@@ -367,6 +378,7 @@ public class BossTests : GameTest
         Clips(kill.robotop, "roboidle");
         kill.fire = Engine.Prefab(Obj(name: "fire"));
         kill.death = Engine.Prefab(Obj(name: "robodeath"));
+        Add<robodeathstart>(kill.death);
         var message = Clips(kill.message = Obj(), "message2");
         var walk = Clips(kill.robobottom = Obj(), "walk");
         walk.Play();
@@ -388,7 +400,7 @@ public class BossTests : GameTest
         Assert.True(kill.robotop == null);
         Assert.True(spmaster.robotdie);
         Assert.NotNull(GameObject.Find("fire(Clone)"));
-        Assert.NotNull(GameObject.Find("robodeath(Clone)"));
+        Assert.Equal(new Vector3(-69.69f, -163.52f, -65.39f), GameObject.Find("robodeath(Clone)").transform.position);
         Assert.False(walk.isPlaying);
     }
 

@@ -470,11 +470,14 @@ public class EnemyTests : GameTest
         var agent = Add<NavMeshAgent>(tornado.gameObject);
         agent.speed = 10;
         spmaster.level = 3;
+        var twister = Add<navtornado>(Obj());
+        Add<NavMeshAgent>(twister.gameObject);
         var spawner = Add<spawnhelisp>(Obj(position: new Vector3(5, 6, 7)));
         spawner.heli = Engine.Prefab(Obj(name: "heli"));
         Engine.Seconds(5.02f);
         Assert.Same(enemy, heli.target);
         Assert.Equal("Player", tornado.target.tag);
+        Assert.Equal("Player", twister.target.tag);
         Assert.Equal(new Vector3(5, 6, 7), GameObject.Find("heli(Clone)").transform.position);
         Assert.InRange(tornado.transform.position.x, 49, 51);
         Engine.Seconds(55);
@@ -519,5 +522,47 @@ public class EnemyTests : GameTest
         Assert.Equal(2, clip.speed);
         Assert.Equal(92.8f, mine.transform.localEulerAngles.z, 1);
         Assert.Equal(270, steer.transform.eulerAngles.y, 1);
+    }
+
+    [Fact]
+    public void J25_the_bomber_turns_and_climbs_on_tagged_triggers_and_is_held_below_170()
+    {
+        var nav = Add<b52nav3>(Body("Untagged", new Vector3(0, 200, 0)));
+        nav.rigidbody.isKinematic = false;
+        Clips(nav.gameObject, "straight", "right");
+        foreach (var tag in new[] { "right", "world" })
+        {
+            var zone = Body(tag, new Vector3(0, 900, 0), 4);
+            zone.collider.isTrigger = true;
+            Enter(zone, nav.collider);
+            zone.transform.position = new Vector3(0, 900, 0);
+        }
+        Assert.True(nav.animation.IsPlaying("right"));
+        Assert.True(nav.goup && nav.able);
+        Assert.True(nav.rigidbody.velocity.y < 0);
+        Engine.Seconds(1.1f);
+        Assert.InRange(nav.transform.eulerAngles.x, 340, 350);
+        Engine.Seconds(3);
+        Assert.False(nav.goup || nav.able);
+    }
+
+    [Fact]
+    public void J24_thrown_ships_splash_on_the_water_once_every_2_s_after_their_first_second()
+    {
+        var ship = Trigger<piratesplradial>(Vector3.zero);
+        var thrown = Trigger<octthrowsplradial>(new Vector3(100, 0, 0));
+        ship.splashradial = thrown.splashradial = Engine.Prefab(Obj(name: "ring"));
+        thrown.source = thrown.transform;
+        var floor = Body("floor", Vector3.zero);
+        Engine.Seconds(0.5f);
+        Enter(floor, thrown);
+        floor.transform.position = new Vector3(0, 900, 0);
+        Engine.Seconds(1);
+        Assert.Equal(0, Count("ring(Clone)"));
+        Enter(floor, ship);
+        Enter(floor, thrown);
+        floor.transform.position = new Vector3(0, 900, 0);
+        Engine.Seconds(0.5f);
+        Assert.Equal(2, Count("ring(Clone)"));
     }
 }

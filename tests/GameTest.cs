@@ -35,6 +35,9 @@ public abstract class GameTest
 
     protected static T Add<T>(GameObject go) where T : Component => go.AddComponent<T>();
 
+    protected static Component Add(GameObject go, Type type) =>
+        (Component)typeof(GameObject).GetMethod(nameof(GameObject.AddComponent)).MakeGenericMethod(type).Invoke(go, null);
+
     /// <summary>A script on a new object with the components that its kind uses.</summary>
     protected static T Script<T>(string tag = "Untagged", Vector3 position = default) where T : Component
     {

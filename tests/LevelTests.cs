@@ -16,8 +16,7 @@ public class LevelTests : GameTest
     [InlineData(typeof(trolllevel), "skybattleslevel6")]
     public void J08_a_portal_takes_the_player_swaps_its_material_plays_and_loads_its_level_1_s_later(Type portal, string level)
     {
-        var trigger = (Component)typeof(GameTest).GetMethod(nameof(Trigger), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
-            .MakeGenericMethod(portal).Invoke(null, new object[] { new Vector3(100, 0, 0), 10f });
+        var trigger = Add(Trigger<AudioSource>(new Vector3(100, 0, 0)).gameObject, portal);
         var mat = new Material();
         portal.GetField("mat").SetValue(trigger, mat);
         var renderer = trigger.renderer;
