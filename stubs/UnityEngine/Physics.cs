@@ -10,10 +10,7 @@ namespace UnityEngine
 {
     public enum ForceMode { Force, VelocityChange }
 
-    public struct LayerMask
-    {
-        public int value;
-    }
+    public struct LayerMask { }
 
     public class Collider : Component
     {
@@ -48,7 +45,6 @@ namespace UnityEngine
     {
         public Collider collider { get; internal set; }
         public GameObject gameObject => collider.gameObject;
-        public Transform transform => collider.transform;
         public ContactPoint[] contacts { get; internal set; }
     }
 
@@ -56,17 +52,15 @@ namespace UnityEngine
     {
         public float distance { get; internal set; }
         public Vector3 point { get; internal set; }
-        public Vector3 normal { get; internal set; }
         public Collider collider { get; internal set; }
         public Transform transform => collider?.transform;
     }
 
     public sealed class Rigidbody : Component
     {
-        Vector3 force, velocityChange, torque;
+        Vector3 force, velocityChange, torque, spin;
 
         public Vector3 velocity { get; set; }
-        public Vector3 angularVelocity { get; set; }
         public float mass { get; set; } = 1f;
         public float drag { get; set; }
         public bool isKinematic { get; set; }
@@ -90,9 +84,9 @@ namespace UnityEngine
                 if (useGravity) velocity += Physics.gravity * dt;
                 velocity *= Mathf.Clamp01(1f - drag * dt);
                 transform.position += velocity * dt;
-                angularVelocity += torque / mass * dt;
-                angularVelocity *= Mathf.Clamp01(1f - 0.05f * dt);
-                Vector3 turn = angularVelocity * (dt * 180f / (float)Math.PI);
+                spin += torque / mass * dt;
+                spin *= Mathf.Clamp01(1f - 0.05f * dt);
+                Vector3 turn = spin * (dt * 180f / (float)Math.PI);
                 if (turn != Vector3.zero) transform.rotation = Quaternion.Euler(turn) * transform.rotation;
             }
             force = velocityChange = torque = Vector3.zero;
@@ -118,7 +112,7 @@ namespace UnityEngine
 
     public static class Physics
     {
-        public static Vector3 gravity => new Vector3(0, -9.81f, 0);
+        internal static Vector3 gravity => new Vector3(0, -9.81f, 0);
 
         static HashSet<(Collider, Collider)> triggers = new HashSet<(Collider, Collider)>(), touches = new HashSet<(Collider, Collider)>();
 
@@ -216,7 +210,6 @@ namespace UnityEngine
                 if (c.Contains(origin)) continue;
                 Vector3 lo = c.Center - c.Half, hi = c.Center + c.Half;
                 float tMin = 0, tMax = float.PositiveInfinity;
-                Vector3 normal = Vector3.zero;
                 bool miss = false;
                 for (int axis = 0; axis < 3 && !miss; axis++)
                 {
@@ -227,18 +220,14 @@ namespace UnityEngine
                     if (Math.Abs(d) < 1e-9f) { miss = o < l || o > h; continue; }
                     float t1 = (l - o) / d, t2 = (h - o) / d;
                     if (t1 > t2) (t1, t2) = (t2, t1);
-                    if (t1 > tMin)
-                    {
-                        tMin = t1;
-                        normal = axis == 0 ? new Vector3(-Math.Sign(d), 0, 0) : axis == 1 ? new Vector3(0, -Math.Sign(d), 0) : new Vector3(0, 0, -Math.Sign(d));
-                    }
+                    tMin = Math.Max(tMin, t1);
                     tMax = Math.Min(tMax, t2);
                     miss = tMin > tMax;
                 }
                 if (miss || tMin > best) continue;
                 best = tMin;
                 found = true;
-                hit = new RaycastHit { distance = tMin, point = origin + dir * tMin, normal = normal, collider = c };
+                hit = new RaycastHit { distance = tMin, point = origin + dir * tMin, collider = c };
             }
             return found;
         }

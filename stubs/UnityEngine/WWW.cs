@@ -29,11 +29,9 @@ namespace UnityEngine
         /// <summary>Starts a POST of the form's fields at once.</summary>
         public WWW(string url, WWWForm form)
         {
-            this.url = url;
             request = Send(url, form);
         }
 
-        public string url { get; }
         public bool isDone => request.IsCompleted;
         public string text => isDone ? request.Result.text : "";
         /// <summary>Null on success; else the status or the failure.</summary>
