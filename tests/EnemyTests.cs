@@ -402,7 +402,7 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
-    public void J27_helis_fly_their_waypoints_smoke_at_two_hits_and_explode_past_five()
+    public void J27_helis_fly_their_waypoints_once_each_smoke_at_two_hits_and_explode_past_five()
     {
         var heli = Trigger<heli1>(Vector3.zero, 4);
         heli.waypoint = Enumerable.Range(0, 14).Select(i => Obj(position: new Vector3(0, 0, 100 + i)).transform).ToArray();
@@ -415,6 +415,9 @@ public class EnemyTests : GameTest
         Engine.Seconds(2);
         Assert.InRange(heli.transform.eulerAngles.y, 80, 90);
         var point = Body("waypoint", new Vector3(0, 900, 0), 2);
+        Enter(point, heli);
+        point.transform.position = new Vector3(0, 900, 0);
+        Engine.Seconds(2);
         Enter(point, heli);
         Assert.Equal(1, heli.currentWaypoint);
         var missile = Missile();

@@ -118,17 +118,19 @@ public class FlightTests : GameTest
     }
 
     [Fact]
-    public void J14_the_ship_holds_150_over_the_ground()
+    public void J14_the_ship_holds_150_over_the_ground_and_y_within_85_to_250()
     {
         Body("world", new Vector3(0, -500, 0), 1000);
-        var high = Body("Untagged", new Vector3(0, 300, 0));
+        var high = Body("Untagged", new Vector3(0, 400, 0));
         var low = Body("Untagged", new Vector3(100, 100, 0));
         foreach (var ship in new[] { high, low })
         {
             ship.rigidbody.isKinematic = false;
             Add<shipupdown>(ship);
         }
-        Engine.Frames(2);
+        Engine.Frame();
+        Assert.Equal(250, high.transform.position.y);
+        Engine.Frame();
         Assert.True(high.rigidbody.velocity.y < 0);
         Assert.True(low.rigidbody.velocity.y > 0);
     }

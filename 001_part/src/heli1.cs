@@ -62,6 +62,7 @@ public class heli1 : MonoBehaviour {
 			// once stops a waypoint counting again for 4 seconds while the heli is still inside
 			// its trigger.
 			if (!once) {
+				once = true;
 				currentWaypoint+= wpdirection;
 				StartCoroutine(reset());
 			} //end if

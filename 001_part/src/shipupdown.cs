@@ -21,7 +21,7 @@ public class shipupdown : MonoBehaviour
                 print("up");
                 rigidbody.AddForce(0, 20, 0);
             }
-        Mathf.Clamp(transform.position.y, 85, 250);
+        transform.position = new Vector3(transform.position.x, Mathf.Clamp(transform.position.y, 85, 250), transform.position.z);
     }
 
     public virtual void OnTriggerStay(Collider other)

@@ -20,6 +20,7 @@ namespace UnityEngine
         public static int height { get; set; }
         public static bool showCursor { get; set; }
         public static bool fullScreen { get; set; }
+        static Screen() => Reset();
 
         internal static void Reset()
         {
@@ -49,6 +50,7 @@ namespace UnityEngine
         public static bool anyKeyDown { get; set; }
         public static bool isGyroAvailable { get; set; }
         public static int touchCount => touches.Length;
+        static Input() => Reset();
 
         public static Touch GetTouch(int index) => touches[index];
         public static float GetAxis(string name) => axes.TryGetValue(name, out var v) ? v : 0f;
@@ -95,6 +97,7 @@ namespace UnityEngine
         public static RuntimePlatform platform { get; set; }
         public static bool isWebPlayer => false;
         public static NetworkReachability internetReachability { get; set; }
+        static Application() => Reset();
 
         /// <summary>Recorded in Engine.Loads; the scene's objects go at the end of the frame.</summary>
         public static void LoadLevel(string name) => Engine.LoadLevel(name);
