@@ -204,6 +204,28 @@ public class BossTests : GameTest
     }
 
     [Fact]
+    public void J18_both_cyclops_leap_to_a_side_zone_and_back_to_the_centre()
+    {
+        var nav = Cyclops();
+        var older = Script<cyclopsnav>();
+        older.cyc = nav.cyc;
+        older.aaleap = nav.aaleap;
+        older.zones = Obj().transform;
+        Clips(older.gameObject, "cycjump5", "cycjump6");
+        nav.dir = older.dir = 2;
+        nav.StartCoroutine(nav.jump());
+        older.StartCoroutine(older.jump());
+        Engine.Seconds(0.3f);
+        Assert.Equal(395.48f, nav.zones.position.x, 2);
+        Assert.Equal(-364.67f, older.zones.position.x, 2);
+        nav.StartCoroutine(nav.jumpback());
+        older.StartCoroutine(older.jumpback());
+        Engine.Seconds(0.3f);
+        Assert.Equal(Vector3.zero, nav.zones.position);
+        Assert.Equal(Vector3.zero, older.zones.position);
+    }
+
+    [Fact]
     public void J18_the_player_at_its_side_sets_off_an_attack_for_3_s()
     {
         var nav = Cyclops();

@@ -22,11 +22,11 @@ public class EffectsTests : GameTest
         Near(new Vector2(2, 0), Look(arc).GetTextureOffset("_BumpMap"));
         Near(new Vector2(0, -0.006f), Look(bump).mainTextureOffset, 1e-4f);
         Near(new Vector2(0.02f, 0), Look(bump).GetTextureOffset("_BumpMap"), 1e-4f);
-        Near(new Vector2(0, -0.2f), Look(scroll).mainTextureOffset);
-        Near(new Vector2(0.2f, 0), Look(scroll).GetTextureOffset("_BumpMap"));
-        Near(new Vector2(-0.2f, 0), Look(left).mainTextureOffset);
-        Near(new Vector2(0, 0.2f), Look(up).mainTextureOffset);
-        Near(new Vector2(1.4f, 0), Look(tornado).mainTextureOffset);
+        Near(new Vector2(0, -0.5f), Look(scroll).mainTextureOffset);
+        Near(new Vector2(0.5f, 0), Look(scroll).GetTextureOffset("_BumpMap"));
+        Near(new Vector2(-0.5f, 0), Look(left).mainTextureOffset);
+        Near(new Vector2(0, 0.5f), Look(up).mainTextureOffset);
+        Near(new Vector2(3.5f, 0), Look(tornado).mainTextureOffset);
         Assert.Equal(0.4f, tornado.animation["tornado"].speed);
         Assert.Equal(0, tornado.transform.eulerAngles.y, 3);
         Assert.Equal(0, Look(prop).mainTextureOffset.x);

@@ -329,11 +329,17 @@ public class EnemyTests : GameTest
         Assert.Equal(90, nav.transform.eulerAngles.y, 1);
         Engine.Seconds(7);
         Assert.Equal(180, nav.transform.eulerAngles.y, 1);
+        Engine.Seconds(7);
+        Assert.Equal(90, nav.transform.eulerAngles.y, 1);
 
         var left = Body("left", new Vector3(0, 900, 0), 4);
         left.collider.isTrigger = true;
         Enter(left, turns.collider);
         Assert.True(turns.animation.IsPlaying("left"));
+        var untagged = Body("Untagged", new Vector3(0, 900, 0), 4);
+        untagged.collider.isTrigger = true;
+        Enter(untagged, turns.collider);
+        Assert.Empty(Engine.Errors);
         var up = Body("up", new Vector3(0, 900, 0), 4);
         up.collider.isTrigger = true;
         Enter(up, turns.collider);
@@ -402,7 +408,7 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
-    public void J27_helis_fly_their_waypoints_once_each_smoke_at_two_hits_and_explode_past_five()
+    public void J27_helis_fly_their_waypoints_once_each_turn_to_the_player_for_8_s_of_attack_smoke_at_two_hits_and_explode_past_five()
     {
         var heli = Trigger<heli1>(Vector3.zero, 4);
         heli.waypoint = Enumerable.Range(0, 14).Select(i => Obj(position: new Vector3(0, 0, 100 + i)).transform).ToArray();
@@ -420,6 +426,12 @@ public class EnemyTests : GameTest
         Engine.Seconds(2);
         Enter(point, heli);
         Assert.Equal(1, heli.currentWaypoint);
+        heli.Player = Obj(position: new Vector3(-100, 0, 0)).transform;
+        heli.goattack();
+        Engine.Seconds(2);
+        Near(new Vector3(-1, 0, 0), heli.transform.forward);
+        Engine.Seconds(8);
+        Near(Vector3.forward, heli.transform.forward);
         var missile = Missile();
         Hit(missile, heli);
         Hit(missile, heli);

@@ -74,7 +74,7 @@ public class FlightTests : GameTest
     }
 
     [Fact]
-    public void J14_constrained_axes_lose_their_velocity_and_the_free_one_keeps_it()
+    public void J14_a_locked_axis_loses_its_velocity_and_the_free_ones_keep_it()
     {
         var body = Body("Untagged", Vector3.zero);
         body.rigidbody.isKinematic = false;
@@ -82,7 +82,7 @@ public class FlightTests : GameTest
         Add<ConstrainMotion>(body).zMotion = false;
         body.rigidbody.velocity = new Vector3(1, 2, 3);
         Engine.Frame();
-        Near(new Vector3(1, 0, 0), body.rigidbody.velocity);
+        Near(new Vector3(0, 2, 3), body.rigidbody.velocity);
     }
 
     [Fact]
@@ -198,18 +198,18 @@ public class FlightTests : GameTest
     }
 
     [Fact]
-    public void J16_a_press_brings_the_crosshair_to_the_mouse_for_a_tenth_of_a_second()
+    public void J16_a_press_held_or_not_brings_the_crosshair_to_the_mouse_once_for_a_tenth_of_a_second()
     {
         MainCamera();
         var aim = Script<TouchMove10>();
         Input.mousePosition = new Vector3(512, 384, 0);
-        Input.anyKey = true;
+        Input.anyKey = Input.anyKeyDown = true;
         Engine.Frame();
-        Input.anyKey = false;
         Near(new Vector3(0, 0, 5), aim.transform.position);
         Assert.True(aim.pressed);
+        Input.mousePosition = new Vector3(1024, 768, 0);
         Engine.Seconds(0.1f);
-        Assert.Equal(-12, aim.transform.position.z);
+        Near(new Vector3(0, 0, -12), aim.transform.position);
         Assert.False(aim.pressed);
     }
 
@@ -221,7 +221,7 @@ public class FlightTests : GameTest
         aim.renderer.enabled = false;
         Input.axes["Horizontal"] = 1;
         Input.axes["Vertical"] = -1;
-        Input.buttons.Add("ps4fire");
+        Input.buttonsDown.Add("ps4fire");
         Engine.Frame();
         Assert.True(aim.renderer.enabled);
         Assert.Equal(new Vector3(1, -1, 5), aim.transform.position);

@@ -14,16 +14,16 @@ public class ConstrainMotion : MonoBehaviour
 	{
 		// Velocity is converted to local axes so locks follow the object's own orientation.
 		Vector3 vel = transform.InverseTransformDirection (rigidbody.velocity);
-		if (!xMotion)
+		if (xMotion)
 			vel.x= 0;
 
-		if (!yMotion)
+		if (yMotion)
 			vel.y = 0;
 
-		if (!zMotion)
+		if (zMotion)
 			vel.z = 0;
 		
-		// Applies the negated remaining local velocity as an instant change, ignoring mass.
+		// Cancels what is left, the velocity along the locked axes, as an instant change, ignoring mass.
 		rigidbody.AddRelativeForce (-vel, ForceMode.VelocityChange);
 	}
 }

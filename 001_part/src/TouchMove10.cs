@@ -79,15 +79,15 @@ public class TouchMove10 : MonoBehaviour {
 		
 		var xt=transform.position.y+ Input.GetAxis("Vertical");
 		var uw=transform.position;uw.y=xt;transform.position=uw;
-		if(Input.GetButton(firebut))
+		if(Input.GetButtonDown(firebut))
 		 StartCoroutine(press());
 		 
 		}
 		
 		
 
-		// Starts another press every physics step while any key is held, so presses overlap.
-		if(Input.anyKey)
+		// Presses once per key press, not every step a key is held.
+		if(Input.anyKeyDown)
 	     StartCoroutine(press());
 		
 		// Limits x to ±10 and y to ±5.6. Touch positions skip this clamp.

@@ -78,7 +78,7 @@ public class TouchMove10b : MonoBehaviour {
 		
 		var xt=transform.position.y- Input.GetAxis("Vertical");
 		var uw=transform.position;uw.y=xt;transform.position=uw;
-		if(Input.GetButton(fire))
+		if(Input.GetButtonDown(fire))
 		 StartCoroutine(press());
 		 
 		}

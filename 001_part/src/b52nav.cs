@@ -29,10 +29,12 @@ public class b52nav : MonoBehaviour {
 		
 	}
 	/// <summary>
-	/// Advances the waypoint index with no bound; Update indexes targetroto[t] while track is true.
+	/// Advances the waypoint index, back to the first after the last.
 	/// </summary>
 	public virtual void  next (){
 		t++;
+		if(t>=targetroto.Length)
+			t=0;
 	}
 	
 	public virtual void  Main (){

@@ -64,7 +64,7 @@ public class b52nav2 : MonoBehaviour {
 		// The tag of the trigger entered names the clip to cross-fade to.
 		taggy=other.gameObject.tag;
 		
-		if(taggy!="up")
+		if(taggy!="up" && animation[taggy]!=null)
 			animation[taggy].speed=0.5f;
 		
 		if(taggy=="up"){

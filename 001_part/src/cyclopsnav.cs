@@ -151,7 +151,8 @@ public class cyclopsnav : MonoBehaviour {
 		
 		int i = 0;
 		Vector3 j = zones.position;
-		// Only z is reset to 0, whichever axis the jump moved.
+		// Both axes that a jump moves go back to the center.
+		j.x = i;
 		j.z = i;
 		zones.position = j;
 		roto = false;

@@ -167,7 +167,7 @@ public class cyclopsnav2 : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Return leap to the center: z is reset to 0 and the clip is chosen from the zone in land.
+	/// Return leap to the center: x and z are reset to 0 and the clip is chosen from the zone in land.
 	/// </summary>
 	public IEnumerator jumpback(){
 		idle();
@@ -186,7 +186,7 @@ public class cyclopsnav2 : MonoBehaviour {
 		aaleap.audio.Play();
 		isidle=false;
 		int i= 0;
-		zones.position = new Vector3(zones.position.x, zones.position.y, i);
+		zones.position = new Vector3(i, zones.position.y, i);
 		// Turning stays off during the leap and resumes after 2 seconds.
 		roto=false;
 		animation.Play(jumpers);

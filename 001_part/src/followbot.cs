@@ -50,8 +50,7 @@ public class followbot : MonoBehaviour {
 		} //end if handhold device orientation
 	}
 	public void find() {
-		// FindWithTag returns null when no "botplane" exists, and .transform on it throws.
-		if (target == null) target = GameObject.FindWithTag("botplane").transform;
+		if (target == null && GameObject.FindWithTag("botplane") != null) target = GameObject.FindWithTag("botplane").transform;
 	} //function
 	public void LateUpdate() {
 		if (target != null) {
@@ -60,6 +59,7 @@ public class followbot : MonoBehaviour {
 			transform.rotation = Quaternion.Lerp(transform.rotation, target.rotation, Time.deltaTime * 5);
 		} else if (renderer.enabled) {
 			once = true;
+			renderer.enabled = false;
 			gameObject.tag = "Untagged";
 			Destroy(smoke1);
 			Destroy(smoke2);

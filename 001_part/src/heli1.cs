@@ -12,6 +12,8 @@ public class heli1 : MonoBehaviour {
 	public int wpdirection;
 	public bool attack;
 	public Transform Player;
+	// What the heli turns to: the player while it attacks, else its current waypoint.
+	public Transform a;
 	public bool newwaypoint;
 	public int currentWaypoint;
 	public helismoke smoke;
@@ -24,11 +26,11 @@ public class heli1 : MonoBehaviour {
 	public void goattack() {
 		attack = true;
 		print (" bot 1 attack++++++++++++++++++++++");
-		Transform a = Player;
+		a = Player;
 		Invoke("stopattack",8);
 	}
 	public void stopattack() {
-		Transform a = waypoint[currentWaypoint];
+		a = waypoint[currentWaypoint];
 		attack = false;
 	} //function
 	public void aud() {
@@ -51,11 +53,10 @@ public class heli1 : MonoBehaviour {
 			Instantiate(xplo, transform.position, transform.rotation);
 			Destroy(gameObject);
 		} //end if
-		if (attack==false) {
-			Transform a = waypoint[currentWaypoint];
-			Quaternion g = Quaternion.LookRotation(a.position - transform.position);
-			transform.rotation = Quaternion.Slerp(transform.rotation, g, Time.deltaTime * 3);
-		} //end if
+		if (attack==false) a = waypoint[currentWaypoint];
+//end if
+		Quaternion g = Quaternion.LookRotation(a.position - transform.position);
+		transform.rotation = Quaternion.Slerp(transform.rotation, g, Time.deltaTime * 3);
 	}
 	public void OnTriggerEnter( Collider other) {
 		if (other.gameObject.tag == "waypoint") {
@@ -78,7 +79,7 @@ public class heli1 : MonoBehaviour {
 		} //end if
 		if (other.gameObject.tag == "Player") {
 			attack = false;
-			Transform a = waypoint[currentWaypoint];
+			a = waypoint[currentWaypoint];
 			
 		} //end if
 		if (other.gameObject.tag == "mine") hit = 6;

@@ -18,9 +18,9 @@ public float i;
  /// The splash spawns half a second after floor contact; a new one is allowed 2 seconds later.
  /// </summary>
  public IEnumerator splash () {
+able = true;
 yield return new WaitForSeconds(0.5f);
 Instantiate(splashradial, transform.position, transform.rotation);
-able = true;
 StartCoroutine(reset());
  }
 

@@ -11,12 +11,12 @@ public class scrolltexture : MonoBehaviour
     }
 
     /// <summary>
-    /// offset grows by scrollSpeed times the frame's deltaTime. Main texture scrolls along negative
-    /// v, bump map along u.
+    /// offset grows by scrollSpeed times the 0.05 s interval, so by scrollSpeed a second. Main
+    /// texture scrolls along negative v, bump map along u.
     /// </summary>
     public virtual void tex()
     {
-        offset += scrollSpeed * Time.deltaTime;
+        offset += scrollSpeed * 0.05f;
         renderer.material.mainTextureOffset = new Vector2(0f, -offset);
         renderer.material.SetTextureOffset("_BumpMap", new Vector2(offset, 0f));
     }

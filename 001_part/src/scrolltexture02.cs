@@ -15,7 +15,7 @@ public class scrolltexture02 : MonoBehaviour
     /// </summary>
     public virtual void tex()
     {
-        offset += scrollSpeed * Time.deltaTime;
+        offset += scrollSpeed * 0.05f;
         renderer.material.mainTextureOffset = new Vector2(0f, offset);
     }
 

@@ -27,8 +27,8 @@ public class tornadotex : MonoBehaviour {
 	
 	public void tex ()
 	{
-		// tex is invoked every 0.05 s, but the step uses the current frame time, not 0.05.
-		offset += 3.5f * Time.deltaTime;
+		// tex is invoked every 0.05 s, so the offset grows by 3.5 a second.
+		offset += 3.5f * 0.05f;
 		renderer.material.mainTextureOffset = new Vector2(offset, 0);
 	}
 	
