@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using System.Collections;
 using UnityEngine;
@@ -30,7 +29,7 @@ public class mpmenu2 : MonoBehaviour
 	{
 		// The 4:3 and 16:9 aspect codes override the defaults set below; any other code keeps the
 		// defaults, which match the 4:3 layout.
-		print(RuntimeServices.op_Addition("camaspect ", mpmaster.camaspect));
+		print("camaspect " + mpmaster.camaspect);
 		x1 = 0.5f;
 		y1 = 0.17f;
 		y2 = 0.78f;
@@ -101,8 +100,8 @@ public class mpmenu2 : MonoBehaviour
 	{
 		// Positions are fractions of the screen, so a 0.5 x factor on a 1024-wide screen puts the
 		// toggle at x = 512.
-		toggleTxt = GUI.Toggle(new Rect((float)Screen.width * x1, (float)Screen.height * y2, 100f, 33f), toggleTxt, " Invert Y Axis");
-		togglescreen = GUI.Toggle(new Rect((float)Screen.width * x1, (float)Screen.height * 0.85f, 100f, 66f), togglescreen, " Full Screen");
+		toggleTxt = GUI.Toggle(new Rect(Screen.width * x1, Screen.height * y2, 100f, 33f), toggleTxt, " Invert Y Axis");
+		togglescreen = GUI.Toggle(new Rect(Screen.width * x1, Screen.height * 0.85f, 100f, 66f), togglescreen, " Full Screen");
 		// The toggles are copied into the shared settings on every GUI pass, so the stored values
 		// always match what is shown.
 		mpmaster.inverty = toggleTxt;

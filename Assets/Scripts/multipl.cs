@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using System.Collections;
 using UnityEngine;
@@ -61,7 +60,7 @@ public class multipl : MonoBehaviour
 			}
 			if (mpmaster.mobile)
 			{
-				print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.mp, " "), "gomp"));
+				print(this.mp + " " + "gomp");
 				this.once = true;
 				Application.LoadLevel("skybattles-mplobby");
 			}

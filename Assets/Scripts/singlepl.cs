@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class singlepl : MonoBehaviour
@@ -24,7 +23,6 @@ public class singlepl : MonoBehaviour
     /// </summary>
     public virtual IEnumerator loady()
     {
-        bool boolean_expression = true;
         Screen.showCursor = false;
         audio.Play();
         if (mpmaster.report)
@@ -47,16 +45,16 @@ public class singlepl : MonoBehaviour
             }
         }
         // With mp, desktop loads menu and mobile loads skybattles-mp1.
-        if (mp == boolean_expression)
+        if (mp)
         {
             if (!mpmaster.mobile)
             {
                 once = true;
                 Application.LoadLevel("menu");
             }
-            if (mpmaster.mobile == boolean_expression)
+            if (mpmaster.mobile)
             {
-                print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(mp, " "), "gomp"));
+                print(mp + " " + "gomp");
                 once = true;
                 Application.LoadLevel("skybattles-mp1");
             }
