@@ -71,7 +71,7 @@ public class hitb52 : MonoBehaviour
                 gameObject.renderer.enabled = true;
                 once = true;
                 part.Play();
-                global::UnityEngine.Object.Instantiate(xplo, parenty.transform.position, parenty.transform.localRotation);
+                Instantiate(xplo, parenty.transform.position, parenty.transform.localRotation);
                 // Waits three frames after the part's explosion before checking whether the whole
                 // boss is down.
                 yield return null;
@@ -90,7 +90,7 @@ public class hitb52 : MonoBehaviour
                 }
                 spmaster.bosskills++;
                 spmaster.enemykill++;
-                MonoBehaviour.print("airship destroyed");
+                print("airship destroyed");
                 otherscript.godie();
                 // The next level starts only when gems, total boss kills and a not-yet-ended level
                 // all agree; levelend stops it from starting twice.

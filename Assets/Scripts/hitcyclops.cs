@@ -81,7 +81,7 @@ public class hitcyclops : MonoBehaviour
                 Invoke("damage", 0.5f);
                 once = true;
                 part.Play();
-                global::UnityEngine.Object.Instantiate(xplo, transform.position, transform.rotation);
+                Instantiate(xplo, transform.position, transform.rotation);
                 yield return null;
                 yield return null;
                 yield return null;
@@ -102,11 +102,11 @@ public class hitcyclops : MonoBehaviour
                     {
                         StartCoroutine_Auto(other.nextlevel());
                     }
-                    MonoBehaviour.print("airship destroyed");
-                    global::UnityEngine.Object.Instantiate(explo, parenty.transform.position, parenty.transform.rotation);
+                    print("airship destroyed");
+                    Instantiate(explo, parenty.transform.position, parenty.transform.rotation);
                     // Destroying parenty removes the whole boss; if it holds this component, the
                     // coroutine stops before the glow is stopped.
-                    global::UnityEngine.Object.Destroy(parenty);
+                    Destroy(parenty);
                 }
             }
         }

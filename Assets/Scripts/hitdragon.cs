@@ -64,8 +64,8 @@ public class hitdragon : MonoBehaviour
                 spmaster.bosshits++;
                 once = true;
                 part.Play();
-                MonoBehaviour.print("play smoke");
-                global::UnityEngine.Object.Instantiate(xplo, transform.position, transform.rotation);
+                print("play smoke");
+                Instantiate(xplo, transform.position, transform.rotation);
                 yield return null;
                 yield return null;
                 yield return null;
@@ -93,7 +93,7 @@ public class hitdragon : MonoBehaviour
                     spmaster.enemykill++;
                     // Unlike the other bosses, the message plays whatever the gem count is.
                     message.animation.Play("message2");
-                    global::UnityEngine.Object.Instantiate(explo, parenty.transform.position, parenty.transform.rotation);
+                    Instantiate(explo, parenty.transform.position, parenty.transform.rotation);
                     // levelend makes sure the level is advanced only once, even if both dragons
                     // finish.
                     if (spmaster.gemcount >= gemlimit && spmaster.bosskills >= ttlbosses && !(spmaster.levelend))
@@ -103,7 +103,7 @@ public class hitdragon : MonoBehaviour
                         StartCoroutine_Auto(other.nextlevel());
                     }
                     // The boss root is destroyed only after the next-level coroutine has started.
-                    global::UnityEngine.Object.Destroy(parenty);
+                    Destroy(parenty);
                 }
             }
             yield break;

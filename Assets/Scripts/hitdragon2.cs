@@ -57,7 +57,7 @@ public class hitdragon2 : MonoBehaviour
                 spmaster.airshiphits2++;
                 once = true;
                 part.Play();
-                global::UnityEngine.Object.Instantiate(xplo, transform.position, transform.rotation);
+                Instantiate(xplo, transform.position, transform.rotation);
                 yield return null;
                 yield return null;
                 yield return null;
@@ -66,9 +66,9 @@ public class hitdragon2 : MonoBehaviour
                 if (spmaster.airshiphits2 >= 11)
                 {
                     message.animation.Play("message2");
-                    MonoBehaviour.print("airship destroyed");
-                    global::UnityEngine.Object.Instantiate(explo, parenty.transform.position, parenty.transform.rotation);
-                    global::UnityEngine.Object.Destroy(parenty);
+                    print("airship destroyed");
+                    Instantiate(explo, parenty.transform.position, parenty.transform.rotation);
+                    Destroy(parenty);
                 }
             }
             yield break;

@@ -78,7 +78,7 @@ public class hitfish : MonoBehaviour
         }
         once = true;
         part.Play();
-        MonoBehaviour.print("match hit");
+        print("match hit");
     }
     public virtual IEnumerator check()
     {
@@ -101,14 +101,14 @@ public class hitfish : MonoBehaviour
                 }
                 once = true;
                 part.Play();
-                MonoBehaviour.print("play smoke");
-                global::UnityEngine.Object.Instantiate(xplo, transform.position, transform.rotation);
+                print("play smoke");
+                Instantiate(xplo, transform.position, transform.rotation);
                 yield return null;
                 yield return null;
                 yield return null;
                 if (!(spmaster.bosshits < bosshitlimit))
                 {
-                    MonoBehaviour.print("fish is dead");
+                    print("fish is dead");
                     // Saves the boss's heading before parenty is destroyed, for later code to
                     // read.
                     spmaster.fishroto = parenty.transform.eulerAngles.y;
@@ -132,7 +132,7 @@ public class hitfish : MonoBehaviour
                     spmaster.enemykill++;
                     message.animation.Play("message2");
                     // The death explosion appears at diepivot and not at parenty.
-                    global::UnityEngine.Object.Instantiate(explo, diepivot.transform.position, diepivot.transform.rotation);
+                    Instantiate(explo, diepivot.transform.position, diepivot.transform.rotation);
                     // levelend lets only the first qualifying kill advance the level.
                     if (spmaster.gemcount >= gemlimit && spmaster.bosskills >= ttlbosses && !(spmaster.levelend))
                     {
@@ -140,7 +140,7 @@ public class hitfish : MonoBehaviour
                         spmaster.level++;
                         StartCoroutine_Auto(other.nextlevel());
                     }
-                    global::UnityEngine.Object.Destroy(parenty);
+                    Destroy(parenty);
                 }
             }
             yield break;

@@ -74,7 +74,7 @@ public class hitoct : MonoBehaviour
                 Invoke("damage", 0.5f);
                 once = true;
                 part.Play();
-                global::UnityEngine.Object.Instantiate(xplo, transform.position, transform.rotation);
+                Instantiate(xplo, transform.position, transform.rotation);
                 yield return null;
                 yield return null;
                 yield return null;
@@ -96,9 +96,9 @@ public class hitoct : MonoBehaviour
                     {
                         StartCoroutine_Auto(other.nextlevel());
                     }
-                    MonoBehaviour.print("airship destroyed");
-                    global::UnityEngine.Object.Instantiate(explo, parenty.transform.position, parenty.transform.rotation);
-                    global::UnityEngine.Object.Destroy(parenty);
+                    print("airship destroyed");
+                    Instantiate(explo, parenty.transform.position, parenty.transform.rotation);
+                    Destroy(parenty);
                 }
             }
         }
