@@ -48,7 +48,7 @@ public class SmoothFollow : MonoBehaviour
 		var targplayerAngle = target.eulerAngles.y;
 		var targplayerHeight = target.position.y + height;
 		
-		// Damp the rotation around the y-axis so it looks smoothed - lerp the angle to the {targettwoAngle} so the target has a different rotation over several frames
+		// Damp the rotation around the y-axis so it looks smoothed - lerp the angle to the {targplayerAngle} so the target has a different rotation over several frames
 		var currentAngle = transform.eulerAngles.y;
 		
 		// Damp the height, so the {currentHeight} is lerped towards the target over several frames

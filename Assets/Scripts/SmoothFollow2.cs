@@ -40,7 +40,7 @@ public class SmoothFollow2 : MonoBehaviour {
 		yield return null;
 		shakeoffset = new Vector3(1, 0, 0);
 		yield return null;
-		shakeoffset = new Vector3(0, 0, 0);
+		shakeoffset = Vector3.zero;
 
 	}
 
@@ -48,7 +48,7 @@ public class SmoothFollow2 : MonoBehaviour {
 	/// Drops the camera to the target's height for four seconds. close2 then sets height to 5,
 	/// whatever it was before.
 	/// </summary>
-	public virtual System.Collections.IEnumerator  close (){
+	public virtual IEnumerator  close (){
 		height = 0;
 		yield return new WaitForSeconds(4);
 		close2();
@@ -97,17 +97,13 @@ public class SmoothFollow2 : MonoBehaviour {
 				// Once destroyed, the camera climbs 45 units per second on local y and z while
 				// facing the target.
 				transform.LookAt(target);
-				float xy=transform.localPosition.z+(45 * Time.deltaTime);
-				Vector3 ppp;
-				ppp=transform.localPosition;
-				ppp.z=xy;
-				transform.localPosition=ppp;
+				Vector3 pos=transform.localPosition;
+				pos.z=transform.localPosition.z+(45 * Time.deltaTime);
+				transform.localPosition=pos;
 				
-				float xz=transform.localPosition.y+(45 * Time.deltaTime);
-				Vector3 ppp2;
-				ppp2=transform.localPosition;
-				ppp2.y=xz;
-				transform.localPosition=ppp2;
+				pos=transform.localPosition;
+				pos.y=transform.localPosition.y+(45 * Time.deltaTime);
+				transform.localPosition=pos;
 			}
 		}
 	}

@@ -37,11 +37,10 @@ public class TouchMove10 : MonoBehaviour {
 		transform.position=UnityEngine.Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,5));
 		if(spmaster.joystick)
 		{
-		 var xx=5;
-		 var uu=transform.position;uu.z=xx;;transform.position=uu;  
+		 var near=transform.position;near.z=5;transform.position=near;
 		}  
 		yield return new WaitForSeconds(0.1f);
-		var jj=-12;var jj12=transform.position;jj12.z=jj;transform.position=jj12;  
+		var parked=transform.position;parked.z=-12;transform.position=parked;
 
 		pressed=false;
 	}
@@ -56,7 +55,7 @@ public class TouchMove10 : MonoBehaviour {
 		{
 
 	    if (Input.touchCount == 0)
-		{var jjmm=100;var jjmm2=transform.position;jjmm2.z=jjmm;transform.position=jjmm2;  }
+		{var hidden=transform.position;hidden.z=100;transform.position=hidden;}
 
 		
 	    // Each touch overwrites the position, so the last touch in the list wins.
@@ -74,11 +73,9 @@ public class TouchMove10 : MonoBehaviour {
 		
 		if(spmaster.joystick)
 		{
-		var xs=transform.position.x+ Input.GetAxis("Horizontal");
-		var uq=transform.position;uq.x=xs;transform.position=uq;
+		var moved=transform.position;moved.x=transform.position.x+ Input.GetAxis("Horizontal");transform.position=moved;
 		
-		var xt=transform.position.y+ Input.GetAxis("Vertical");
-		var uw=transform.position;uw.y=xt;transform.position=uw;
+		moved=transform.position;moved.y=transform.position.y+ Input.GetAxis("Vertical");transform.position=moved;
 		if(Input.GetButtonDown(firebut))
 		 StartCoroutine(press());
 		 
@@ -91,10 +88,8 @@ public class TouchMove10 : MonoBehaviour {
 	     StartCoroutine(press());
 		
 		// Limits x to ±10 and y to ±5.6. Touch positions skip this clamp.
-		var x=Mathf.Clamp(transform.position.x,-10.0f,10.0f);
-		var uuu=transform.position;uuu.x=x;transform.position=uuu;
-		var y=Mathf.Clamp(transform.position.y,-5.6f,5.6f);
-		var uuu2=transform.position;uuu2.y=y;transform.position=uuu2;
+		var clamped=transform.position;clamped.x=Mathf.Clamp(transform.position.x,-10.0f,10.0f);transform.position=clamped;
+		clamped=transform.position;clamped.y=Mathf.Clamp(transform.position.y,-5.6f,5.6f);transform.position=clamped;
 
 	}
 	

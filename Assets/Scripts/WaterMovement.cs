@@ -10,10 +10,8 @@ public class WaterMovement : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 		
-	float tt=Time.time;
-	float offset;
 	// Offset rises and falls between 0 and 15. At speed 0.7 and time 10 it is 1.05.
-	offset = Mathf.PingPong(tt*speed, 100)*0.15f;
+	float offset = Mathf.PingPong(Time.time*speed, 100)*0.15f;
 	gameObject.renderer.material.mainTextureOffset = new Vector2(offset, offset);
 	// Color is a struct, so it is edited and then reassigned.
 	Color waterColor = gameObject.renderer.material.color;

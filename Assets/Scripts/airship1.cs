@@ -13,11 +13,9 @@ public class airship1 : MonoBehaviour {
 		transform.LookAt(targety);
 
 		//reduce pitch to zero
-		var tl=0;
 		// Zeroing pitch and roll after LookAt keeps the ship level, turning only about y.
-		var uu=transform.localEulerAngles;uu.x=tl;transform.localEulerAngles=uu;
+		var angles=transform.localEulerAngles;angles.x=0;transform.localEulerAngles=angles;
 		//keep roll at zero
-		var tl2=0;
-		var uu2=transform.localEulerAngles;uu2.z=tl2;transform.localEulerAngles=uu2;
+		angles=transform.localEulerAngles;angles.z=0;transform.localEulerAngles=angles;
 	}
 }

@@ -14,7 +14,7 @@ public class airshiphits : MonoBehaviour {
 
 	public virtual void Awake(){
 		// Parks the explosion 999 units up until destro brings it back.
-		var uu=999;var uu12=xplo.transform.localPosition;uu12.y=uu;xplo.transform.localPosition=uu12;
+		var pos=xplo.transform.localPosition;pos.y=999;xplo.transform.localPosition=pos;
 	}
 	public virtual void Start(){
 
@@ -33,7 +33,7 @@ public class airshiphits : MonoBehaviour {
 			}
 			}
 	public virtual void destro(){
-		var xxt=-1.242009f;              var xxt2=xplo.transform.localPosition;xxt2.y=xxt;xplo.transform.localPosition=xxt2;
+		var pos=xplo.transform.localPosition;pos.y=-1.242009f;xplo.transform.localPosition=pos;
 		xplo.animation.Play();
 		audio.Play();
 		go1.renderer.enabled=false;

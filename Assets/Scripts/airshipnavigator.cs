@@ -16,17 +16,17 @@ public class airshipnavigator : MonoBehaviour {
 	public virtual void Update (){
 
 		//time since last update
-		float uu = speed * Time.deltaTime;
+		float step = speed * Time.deltaTime;
 		dist=Vector3.Distance (target.position, transform.position);
 
 		// Beyond 100 units, the aim point chases the target with low drag. Closer in, it drifts
 		// toward thetarget2 and drag 55 nearly stops the ship.
 		if (dist>100) {
 			rigidbody.drag=1;
-			thetarget.transform.position = Vector3.Lerp (thetarget.transform.position, target.position, uu);
+			thetarget.transform.position = Vector3.Lerp (thetarget.transform.position, target.position, step);
 		}else {	
 		
-			thetarget.transform.position = Vector3.Lerp (thetarget.transform.position, thetarget2.transform.position, uu);
+			thetarget.transform.position = Vector3.Lerp (thetarget.transform.position, thetarget2.transform.position, step);
 
 			rigidbody.drag=55;
 		}

@@ -84,40 +84,36 @@ public class cyclopsnav : MonoBehaviour {
 		if (dir == 1) {
 		print("jump to 1");
 		jumpers = "cycjump1";
-		int a = 472;
-		Vector3 v = zones.position;
-		v.z = a;
-		zones.position = v;
+		Vector3 pos = zones.position;
+		pos.z = 472;
+		zones.position = pos;
 		land = 1;
 		}
 		
 		if (dir == 2) {
 		print("jump to 2");
 		jumpers = "cycjump5";
-		float b = -364.67f;
-		Vector3 vv = zones.position;
-		vv.x = b;
-		zones.position = vv;
+		Vector3 pos = zones.position;
+		pos.x = -364.67f;
+		zones.position = pos;
 		land = 2;
 		}
 		
 		if (dir == 3) {
 		print("jump to 3");
 		jumpers = "cycjump3";
-		float c = -493.56f;
-		Vector3 vvv = zones.position;
-		vvv.z = c;
-		zones.position = vvv;
+		Vector3 pos = zones.position;
+		pos.z = -493.56f;
+		zones.position = pos;
 		land = 3;
 		}
 		
 		if (dir == 4) {
 		print("jump to 4");
 		jumpers = "cycjump7";
-		float d = -402.21f;
-		Vector3 vvvv = zones.position;
-		vvvv.x = d;
-		zones.position = vvvv;
+		Vector3 pos = zones.position;
+		pos.x = -402.21f;
+		zones.position = pos;
 		land = 4;
 		}
 		
@@ -149,12 +145,11 @@ public class cyclopsnav : MonoBehaviour {
 		aaleap.audio.Play();
 		isidle = false;
 		
-		int i = 0;
-		Vector3 j = zones.position;
+		Vector3 pos = zones.position;
 		// Both axes that a jump moves go back to the center.
-		j.x = i;
-		j.z = i;
-		zones.position = j;
+		pos.x = 0;
+		pos.z = 0;
+		zones.position = pos;
 		roto = false;
 		
 		animation.Play(jumpers);

@@ -115,46 +115,37 @@ public class cyclopsnav2 : MonoBehaviour {
 		idle();
 		yield return new WaitForSeconds(0.25f);
 		StartCoroutine(deb());
-		int a= 10;
 		// Debris is raised to 10 here and to 110 in jumpback.
-		debris.position = new Vector3(debris.position.x, a, debris.position.z);
+		debris.position = new Vector3(debris.position.x, 10, debris.position.z);
 		aaleap.audio.Play();
 		isidle=false;
 		jumped=true;
 		if(dir==1){
 		print ("jump to 1");
 		jumpers="cycjump1";
-		int i= 472;
-		zones.position = new Vector3(zones.position.x, zones.position.y, i);
-		int p=0;
-		zones.position = new Vector3(p, zones.position.y, zones.position.z);		
+		zones.position = new Vector3(zones.position.x, zones.position.y, 472);
+		zones.position = new Vector3(0, zones.position.y, zones.position.z);		
 			land=1;
 		}
 		if(dir==2){
 			print ("jump to 2");
 			jumpers="cycjump5";
-			float w= 395.48f;
-			zones.position = new Vector3(w, zones.position.y, zones.position.z);
-			float y= -23.91f;
-			zones.position = new Vector3(zones.position.x, zones.position.y, y);
+			zones.position = new Vector3(395.48f, zones.position.y, zones.position.z);
+			zones.position = new Vector3(zones.position.x, zones.position.y, -23.91f);
 			land=2;
 		}
 		if(dir==3){
 			print ("jump to 3");
 			jumpers="cycjump3";
-			float @as= -493.56f;
-			zones.position = new Vector3(zones.position.x, zones.position.y, @as);
-			int by= 0;
-			zones.position = new Vector3(by, zones.position.y, zones.position.z);
+			zones.position = new Vector3(zones.position.x, zones.position.y, -493.56f);
+			zones.position = new Vector3(0, zones.position.y, zones.position.z);
 			land=3;
 		}
 		if(dir==4){
 			print ("jump to 4");
 			jumpers="cycjump7";
-			float @do= -402.21f;
-			zones.position = new Vector3(@do, zones.position.y, zones.position.z);
-			float id= -23.91f;
-			zones.position = new Vector3(zones.position.x, zones.position.y, id);
+			zones.position = new Vector3(-402.21f, zones.position.y, zones.position.z);
+			zones.position = new Vector3(zones.position.x, zones.position.y, -23.91f);
 			land=4;
 		}
 		// The leap clip plays on this object while anim holds the generic jump pose for the 2
@@ -173,8 +164,7 @@ public class cyclopsnav2 : MonoBehaviour {
 		idle();
 		yield return new WaitForSeconds(0.25f);
 		StartCoroutine(deb());
-		int a= 110;
-		debris.position = new Vector3(debris.position.x, a, debris.position.z);
+		debris.position = new Vector3(debris.position.x, 110, debris.position.z);
 		if(land==4)
 	   	jumpers="cycjump8";
 	    if(land==3)
@@ -185,8 +175,7 @@ public class cyclopsnav2 : MonoBehaviour {
 	   	jumpers="cycjump2";
 		aaleap.audio.Play();
 		isidle=false;
-		int i= 0;
-		zones.position = new Vector3(i, zones.position.y, i);
+		zones.position = new Vector3(0, zones.position.y, 0);
 		// Turning stays off during the leap and resumes after 2 seconds.
 		roto=false;
 		animation.Play(jumpers);

@@ -58,9 +58,8 @@ public class dieplane : MonoBehaviour {
 			GetComponent<Renderer>().enabled=false;
 			print("die plane "+transform.rotation);
 
-			int t=0;
 			// Drops re to local y 0 before its sound plays.
-			Vector3 tt=re.transform.localPosition; float yy= tt.y=t; re.transform.localPosition=tt;
+			Vector3 pos=re.transform.localPosition; pos.y=0; re.transform.localPosition=pos;
 			re.GetComponent<AudioSource>().Play();
 			StartCoroutine(otherscript1.godie());
 			StartCoroutine(otherscript2.godie());

@@ -65,13 +65,13 @@ public class dpad1 : MonoBehaviour {
 
 
 		float xx;
-		Vector3 tt=transform.localPosition; float oo, yy; 
+		Vector3 pos=transform.localPosition; float yy;
 		// The knob stays within 2.5 units of its start position on each axis.
 		xx=Mathf.Clamp(transform.localPosition.x, joycenter-2.5f, joycenter+2.5f);
-		tt=transform.localPosition; oo= tt.x=xx; transform.localPosition=tt;
+		pos=transform.localPosition; pos.x=xx; transform.localPosition=pos;
 
 		yy=Mathf.Clamp(transform.localPosition.y, joyy-2.5f, joyy+2.5f);
-		tt=transform.localPosition; float rr; tt.y=rr=yy; transform.localPosition=tt;
+		pos=transform.localPosition; pos.y=yy; transform.localPosition=pos;
 
 
 

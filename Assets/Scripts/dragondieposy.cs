@@ -4,8 +4,7 @@ public class dragondieposy : MonoBehaviour {
 
 	public virtual void Awake () {
 		// Lifts the object 100 world units once, when it wakes.
-		float yy= transform.position.y+100;
-		Vector3 tt=transform.position; float rr; tt.y=rr=yy; transform.position=tt;
+		Vector3 pos=transform.position; pos.y=transform.position.y+100; transform.position=pos;
 		
 	}
 	public virtual void Main() {

@@ -10,9 +10,8 @@ public class endstatsguisp : MonoBehaviour
 public string stats;
 
  public virtual void Awake () {
-  bool sure=true;
   Screen.showCursor=true;
-  if(mpmaster.web==sure)
+  if(mpmaster.web)
 transform.position=new Vector3(.5f,.55f,0);
 
 // Each gem is worth 250, each kill 500 and each boss kill 1500. For example, 4 gems, 3 kills and 1

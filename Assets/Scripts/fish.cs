@@ -14,11 +14,9 @@ public class fish : MonoBehaviour {
 			{
 				// z comes from the target's local position plus 1000, while x comes from the
 				// target's world position.
-				float zz=target.localPosition.z+1000;
-				Vector3 tt= myt.transform.position; float rr; float oo; tt.z=rr=zz; myt.transform.position=tt;
+				Vector3 pos= myt.transform.position; pos.z=target.localPosition.z+1000; myt.transform.position=pos;
 		
-				 zz=target.position.x;
-				tt= myt.transform.position; rr= tt.x=zz; myt.transform.position=tt;
+				pos= myt.transform.position; pos.x=target.position.x; myt.transform.position=pos;
 			// Plays the default clip.
 			GetComponent<Animation>().Play();
 		}

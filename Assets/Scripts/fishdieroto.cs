@@ -7,10 +7,9 @@ public class fishdieroto : MonoBehaviour {
 	}
 	public void Awake() {
 		// Copies the yaw stored on spmaster at spawn time; later changes to it are not picked up.
-		float a = spmaster.fishroto;
-		Vector3 g = transform.eulerAngles;
-		g.y = a;
-		transform.eulerAngles = g;
+		Vector3 angles = transform.eulerAngles;
+		angles.y = spmaster.fishroto;
+		transform.eulerAngles = angles;
 		print ( " fish die roto y: " + spmaster.fishroto);
 	}
 	public void Main() {

@@ -41,11 +41,9 @@ public class fishes : MonoBehaviour {
 		// Skips the attack if either attack is still playing, so they never overlap.
 		if(!GetComponent<Animation>().IsPlaying("fish1") && !f2.GetComponent<Animation>().IsPlaying("searock1")){
 		
-		float zz=target.position.z;
-		Vector3 tt= myt.transform.position; float rr; float oo; tt.z=rr=zz; myt.transform.position=tt;
+		Vector3 pos= myt.transform.position; pos.z=target.position.z; myt.transform.position=pos;
 		
-			 zz=target.position.x;
-			tt= myt.transform.position; rr= tt.x=zz; myt.transform.position=tt;
+			pos= myt.transform.position; pos.x=target.position.x; myt.transform.position=pos;
 
 			GetComponent<Animation>().CrossFade("fish1");
 			
@@ -67,16 +65,13 @@ public class fishes : MonoBehaviour {
 			// Values 1 to 3 pick one of three headings for the rock.
 			randy2=Random.Range(1,4);
 			if(randy2==1){
-				int aa=180;
-				Vector3 st=  f2.transform.eulerAngles; float an;  st.y=an=aa; f2.transform.eulerAngles=st;
+				Vector3 angles=  f2.transform.eulerAngles; angles.y=180; f2.transform.eulerAngles=angles;
 			}
 			if(randy2==2){
-				int aa=300;
-				Vector3 st=  f2.transform.eulerAngles; float an;  st.y=an=aa; f2.transform.eulerAngles=st;
+				Vector3 angles=  f2.transform.eulerAngles; angles.y=300; f2.transform.eulerAngles=angles;
 			}
 			if(randy2==3){
-				int aa=100;
-				Vector3 st=  f2.transform.eulerAngles; float an;  st.y=an=aa; f2.transform.eulerAngles=st;
+				Vector3 angles=  f2.transform.eulerAngles; angles.y=100; f2.transform.eulerAngles=angles;
 			}
 			f2.GetComponent<Animation>().Play();
 			yield return new WaitForSeconds(1);

@@ -13,17 +13,12 @@ public class followobject : MonoBehaviour {
 	/// </summary>
 	public void LateUpdate() {
 		if (target != null) {
-			float a;
-			Vector3 g;
-			Vector3 i;
-			a = target.position.x;
-			g = myt.position;
-			g.x = a;
-			myt.position = g;
-			a = target.position.z;
-			i = myt.position;
-			i.z = a;
-			myt.position = i;
+			Vector3 pos = myt.position;
+			pos.x = target.position.x;
+			myt.position = pos;
+			pos = myt.position;
+			pos.z = target.position.z;
+			myt.position = pos;
 		} //end if
 	} //function
 	public void Main() {

@@ -23,12 +23,9 @@ public class gems : MonoBehaviour {
 			// Gems beyond the quota are left in place and not counted.
 			if (!(spmaster.gemcount >= howmanygems)) {
 				spmaster.gemcount++;
-				float a;
-				Vector3 g;
-				a = gemscale.transform.localScale.x + gemscaleinter;
-				g = gemscale.transform.localScale;
-				g.x = a;
-				gemscale.localScale = g;
+				Vector3 scale = gemscale.transform.localScale;
+				scale.x = gemscale.transform.localScale.x + gemscaleinter;
+				gemscale.localScale = scale;
 				ss.audio.Play();
 				Destroy(other.gameObject);
 				// Normal levels end when both gem and boss kill quotas are met.

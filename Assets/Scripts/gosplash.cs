@@ -14,41 +14,29 @@ public class gosplash : MonoBehaviour {
 	}
 	public IEnumerator Start() {
 		audio.Play();
-		float a;
-		Color g;
-		Color n;
-		a = 0.2f;
-		g = renderer.material.color;g.a = a;
-		renderer.material.color = g;
+		Color color = renderer.material.color;color.a = 0.2f;
+		renderer.material.color = color;
 		// Two frames at 0.2 alpha pass before the splash goes to 0.5 and the animation restarts.
 		yield return null;
 		yield return null;
-		a = 0.5f;
-		n = renderer.material.color;
-		n.a = a;
-		renderer.material.color = n;
+		color = renderer.material.color;
+		color.a = 0.5f;
+		renderer.material.color = color;
 		animation.Rewind();
 		animation.Play();
-		int b;
-		Vector3 gg;
 		// The splash is pinned to water height -96 whatever its spawn height.
-		b = -96;
-		gg = transform.position;
-		gg.y = b;
-		transform.position = gg;
+		Vector3 pos = transform.position;
+		pos.y = -96;
+		transform.position = pos;
 		// Alpha drops 0.005 per frame, so the fade lasts about 200 frames.
 		i = 1;
 		while (i>0)
 		{
 			yield return null;
-			float c;
-			Color ggg;
-			c = i;
-			ggg = renderer.material.color;ggg.a = c;
-			renderer.material.color = ggg;
-			c = i;
-			ggg = splashradial2.renderer.material.color;ggg.a = c;
-			splashradial2.renderer.material.color = ggg;
+			color = renderer.material.color;color.a = i;
+			renderer.material.color = color;
+			color = splashradial2.renderer.material.color;color.a = i;
+			splashradial2.renderer.material.color = color;
 			i = i - 0.005f;
 		}
 		yield return new WaitForSeconds(7);

@@ -14,39 +14,27 @@ public class gosplashsmall : MonoBehaviour {
 	}
 	public IEnumerator Start() {
 		audio.Play();
-		float a;
-		Color g;
-		Color n;
-		a = 0.2f;
-		g = renderer.material.color;g.a = a;
-		renderer.material.color = g;
+		Color color = renderer.material.color;color.a = 0.2f;
+		renderer.material.color = color;
 		yield return null;
 		yield return null;
-		a = 0.5f;
-		n = renderer.material.color;
-		n.a = a;
-		renderer.material.color = n;
+		color = renderer.material.color;
+		color.a = 0.5f;
+		renderer.material.color = color;
 		animation.Rewind();
 		animation.Play();
-		float b;
-		Vector3 gg;
 		// Same fade as gosplash, but the water height is -104.5.
-		b = -104.5f;
-		gg = transform.position;
-		gg.y = b;
-		transform.position = gg;
+		Vector3 pos = transform.position;
+		pos.y = -104.5f;
+		transform.position = pos;
 		i = 1;
 		while (i>0)
 		{
 			yield return null;
-			float c;
-			Color ggg;
-			c = i;
-			ggg = renderer.material.color;ggg.a = c;
-			renderer.material.color = ggg;
-			c = i;
-			ggg = splashradial2.renderer.material.color;ggg.a = c;
-			splashradial2.renderer.material.color = ggg;
+			color = renderer.material.color;color.a = i;
+			renderer.material.color = color;
+			color = splashradial2.renderer.material.color;color.a = i;
+			splashradial2.renderer.material.color = color;
 			// About 200 frames from full alpha to zero, frame rate dependent; then 7 seconds
 			// before removal.
 			i = i - 0.005f;

@@ -13,7 +13,7 @@ public class heli1 : MonoBehaviour {
 	public bool attack;
 	public Transform Player;
 	// What the heli turns to: the player while it attacks, else its current waypoint.
-	public Transform a;
+	public Transform aim;
 	public bool newwaypoint;
 	public int currentWaypoint;
 	public helismoke smoke;
@@ -26,11 +26,11 @@ public class heli1 : MonoBehaviour {
 	public void goattack() {
 		attack = true;
 		print (" bot 1 attack++++++++++++++++++++++");
-		a = Player;
+		aim = Player;
 		Invoke("stopattack",8);
 	}
 	public void stopattack() {
-		a = waypoint[currentWaypoint];
+		aim = waypoint[currentWaypoint];
 		attack = false;
 	} //function
 	public void aud() {
@@ -53,10 +53,10 @@ public class heli1 : MonoBehaviour {
 			Instantiate(xplo, transform.position, transform.rotation);
 			Destroy(gameObject);
 		} //end if
-		if (attack==false) a = waypoint[currentWaypoint];
+		if (attack==false) aim = waypoint[currentWaypoint];
 //end if
-		Quaternion g = Quaternion.LookRotation(a.position - transform.position);
-		transform.rotation = Quaternion.Slerp(transform.rotation, g, Time.deltaTime * 3);
+		Quaternion rot = Quaternion.LookRotation(aim.position - transform.position);
+		transform.rotation = Quaternion.Slerp(transform.rotation, rot, Time.deltaTime * 3);
 	}
 	public void OnTriggerEnter( Collider other) {
 		if (other.gameObject.tag == "waypoint") {
@@ -79,7 +79,7 @@ public class heli1 : MonoBehaviour {
 		} //end if
 		if (other.gameObject.tag == "Player") {
 			attack = false;
-			a = waypoint[currentWaypoint];
+			aim = waypoint[currentWaypoint];
 			
 		} //end if
 		if (other.gameObject.tag == "mine") hit = 6;
@@ -94,11 +94,11 @@ public class heli1 : MonoBehaviour {
 		yield return new WaitForSeconds(5);
 	}
 	public void change() {
-		int a;
-		a = UnityEngine.Random.Range(1, 20);
+		int roll;
+		roll = UnityEngine.Random.Range(1, 20);
 		// A roll of 1 to 9 out of 1 to 19 flips a forward heli backward; every other case goes
 		// forward.
-		if (a<10 && wpdirection==1) wpdirection = -1; else wpdirection = 1;
+		if (roll<10 && wpdirection==1) wpdirection = -1; else wpdirection = 1;
 		currentWaypoint+= wpdirection;
 	} //function
 	public IEnumerator reset() { yield return new WaitForSeconds(4); once = false;

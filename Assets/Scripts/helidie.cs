@@ -35,15 +35,11 @@ public class helidie : MonoBehaviour {
 		yield return new WaitForSeconds(0.2f);
 		viz.renderer.enabled = false;
 		yield return new WaitForSeconds(0.5f);
-		float a;
-		Vector3 g;
-		Vector3 i;
 		// Each death turns the spawner parent 22 degrees in yaw so the heli respawns somewhere
 		// else.
-		a = spawnerparent.transform.eulerAngles.y + 22;
-		i = g = spawnerparent.transform.eulerAngles;
-		g.y = a;
-		spawnerparent.transform.eulerAngles = g;
+		Vector3 angles = spawnerparent.transform.eulerAngles;
+		angles.y = spawnerparent.transform.eulerAngles.y + 22;
+		spawnerparent.transform.eulerAngles = angles;
 		// Moved while hidden; the spawn animation plays 2.5 seconds later and the model shows
 		// after 3 more.
 		root.transform.position = spawner.position;

@@ -13,14 +13,14 @@ public class helispawnanim : MonoBehaviour {
 	}
 	public IEnumerator Start() {
 		yield return new WaitForSeconds(3);
-		transform.localScale = new Vector3(0,0,0);
+		transform.localScale = Vector3.zero;
 	}
 	public IEnumerator spawn() {
 		// Scale 1 shows the spawn effect and scale 0 hides it, and nothing disables it.
-		transform.localScale = new Vector3(1,1,1);
+		transform.localScale = Vector3.one;
 		animation.Play();
 		yield return new WaitForSeconds(3);
-		transform.localScale = new Vector3(0,0,0);
+		transform.localScale = Vector3.zero;
 	}
 	public void Main() {
 	}

@@ -86,9 +86,9 @@ public class navmeshairshipsp : MonoBehaviour
 			// The y and z values are kept.
 			if (this.myt.position.x < 1500)
 			{
-				Vector3 vector3 = transform.position;
-				vector3.x = 2867.22f;
-				transform.position = vector3;
+				Vector3 pos = transform.position;
+				pos.x = 2867.22f;
+				transform.position = pos;
 				this.die = false;
 			}
 		}
@@ -96,9 +96,9 @@ public class navmeshairshipsp : MonoBehaviour
 		{
 			if (this.myt.position.x < 1500)
 			{
-				Vector3 vector32 = transform.position;
-				vector32.x = 3100.22f;
-				transform.position = vector32;
+				Vector3 pos = transform.position;
+				pos.x = 3100.22f;
+				transform.position = pos;
 				this.die = false;
 			}
 		}
@@ -106,9 +106,9 @@ public class navmeshairshipsp : MonoBehaviour
 		{
 			if (this.myt.position.x < 1500)
 			{
-				Vector3 vector34 = transform.position;
-				vector34.x = 3500.22f;
-				transform.position = vector34;
+				Vector3 pos = transform.position;
+				pos.x = 3500.22f;
+				transform.position = pos;
 				this.die = false;
 			}
 		}

@@ -94,9 +94,9 @@ public class navmeshhelisp : MonoBehaviour
 		{
 			if (this.myt.position.x < 1500)
 			{
-				Vector3 vector3 = transform.position;
-				vector3.x = 2867.22f;
-				transform.position = vector3;
+				Vector3 pos = transform.position;
+				pos.x = 2867.22f;
+				transform.position = pos;
 				this.die = false;
 			}
 		}
@@ -104,9 +104,9 @@ public class navmeshhelisp : MonoBehaviour
 		{
 			if (this.myt.position.x < 1500)
 			{
-				Vector3 vector32 = transform.position;
-				vector32.x = 3100.22f;
-				transform.position = vector32;
+				Vector3 pos = transform.position;
+				pos.x = 3100.22f;
+				transform.position = pos;
 				this.die = false;
 			}
 		}
@@ -114,9 +114,9 @@ public class navmeshhelisp : MonoBehaviour
 		{
 			if (this.myt.position.x < 1500)
 			{
-				Vector3 vector34 = transform.position;
-				vector34.x = 3500.22f;
-				transform.position = vector34;
+				Vector3 pos = transform.position;
+				pos.x = 3500.22f;
+				transform.position = pos;
 				this.die = false;
 			}
 		}

@@ -29,15 +29,14 @@ public class oclook : MonoBehaviour
 		{
 			this.rotSpeed = 0.01f;
 		}
-		float single = Time.deltaTime;
 		// The aim point eases toward the target at speed times deltaTime per frame. With speed 5
 		// at 60 fps it closes about 8% of the gap each frame.
-		this.thetarget.position = Vector3.Lerp(this.thetarget.position, this.target.position, this.speed * single);
-		Vector3 vector31 = this.thetarget.position;
+		this.thetarget.position = Vector3.Lerp(this.thetarget.position, this.target.position, this.speed * Time.deltaTime);
+		Vector3 aim = this.thetarget.position;
 		// Flattening the aim point to this object's height removes pitch, so only yaw follows the
 		// target.
-		vector31.y = transform.position.y;
-		this.thetarget.position = vector31;
+		aim.y = transform.position.y;
+		this.thetarget.position = aim;
 		// rotSpeed is a per-frame fraction that is not scaled by time, so the turn rate depends on
 		// frame rate.
 		transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(this.thetarget.position - transform.position), this.rotSpeed);

@@ -34,7 +34,7 @@ animation["oc5"].speed = .2f;
 // Parks the first ship on the arm at start so it rides the animation until thrown.
 shipa.transform.parent = arm;
 shipa.transform.position = arm.position;
-shipa.transform.localEulerAngles = new Vector3 (0, 0, 0);
+shipa.transform.localEulerAngles = Vector3.zero;
 }
 
 public void attack () {
@@ -64,10 +64,9 @@ shipa.transform.localEulerAngles = new Vector3 (10 + dist * 0.01f, 0, 0);
  
 thetarget.position = target.position;
 // Flattens the aim point to the rig's height so LookAt turns only around the vertical axis.
-Vector3 y = thetarget.position;
-float s = parent.transform.position.y;
-y.y = s;
-thetarget.position = y;
+Vector3 aim = thetarget.position;
+aim.y = parent.transform.position.y;
+thetarget.position = aim;
 parent.transform.LookAt(thetarget);
 isthrow = true;
 

@@ -24,9 +24,7 @@ able = true;
  /// </summary>
  public void OnTriggerStay (Collider other) {
 
-bool i = true;
- 
-if (other.gameObject.tag == "Player" && able == i) {
+if (other.gameObject.tag == "Player" && able == true) {
  		able = false;
           StartCoroutine(shoot());
       

@@ -17,10 +17,9 @@ public Transform target;
 /// </summary>
 public void check () {
 
-bool i = true;
 if (audio.isPlaying == false && able == true)
 audio.Play();
-if (audio.isPlaying == i && able == false)
+if (audio.isPlaying == true && able == false)
 audio.Stop();
 
 

@@ -16,7 +16,7 @@ transform.position = arm.position;
 public void reset () {
 transform.parent = arm;
 transform.position = arm.position;
-shipa.transform.localPosition = new Vector3(0, 0, 0);
+shipa.transform.localPosition = Vector3.zero;
 shipb.transform.localPosition = new Vector3(1.13f, 0, 0);
 }
 }

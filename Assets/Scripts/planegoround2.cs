@@ -51,10 +51,9 @@ public void LateUpdate () {
 rotoy += 40 * Time.deltaTime * dir;
 if (rotoy > 360)
 rotoy = 0;
-var y = p[whichparent].localEulerAngles;
-var g = rotoy;
-y.y = g;
-p[whichparent].localEulerAngles = y;		
+var angles = p[whichparent].localEulerAngles;
+angles.y = rotoy;
+p[whichparent].localEulerAngles = angles;		
 	}
 
 

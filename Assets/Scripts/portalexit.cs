@@ -14,14 +14,12 @@ public IEnumerator zap () {
 audio.Play();
 print("zap");
 // Moves the plane to the exit's x and z but keeps its own height.
-var y = plane.position;
-var o = exit.position.x;
-y.x = o;
-plane.position = y;
-var s = exit.position.z;
-var p = plane.position;
-p.z = s;
-plane.position = p;
+var pos = plane.position;
+pos.x = exit.position.x;
+plane.position = pos;
+pos = plane.position;
+pos.z = exit.position.z;
+plane.position = pos;
 
 // The light range shrinks in 0.1 second steps from 2300 down to 230.
 lt.range = 2300;

@@ -6,10 +6,9 @@ public class posxadjust : MonoBehaviour {
 public void Awake () {
 	// Only at a screen width of exactly 1136 is x moved to -7.03.
 	if (Screen.width == 1136) {
-	var y = transform.position;
-	var o = -7.03f;
-	y.x = o;
-	transform.position = y;
+	var pos = transform.position;
+	pos.x = -7.03f;
+	transform.position = pos;
 	}
 
 

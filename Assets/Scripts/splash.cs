@@ -72,8 +72,7 @@ public class splash : MonoBehaviour {
 				// Alpha rises by 0.03 per frame, so the fade speed depends on frame rate; go
 				// starts after 100 frames, when t exceeds 3.
 				t += 0.03f;
-				float tempvar = t;
-		Color tempcolor = renderer.material.color; tempcolor.a = tempvar; renderer.material.color = tempcolor;
+		Color color = renderer.material.color; color.a = t; renderer.material.color = color;
 				
 			// The once flag makes the coroutine start a single time even though t keeps growing.
 			if (!once) if (t > 3 ){

@@ -19,9 +19,8 @@ public class tornadotex : MonoBehaviour {
 	public void LateUpdate ()
 	{
 		// Runs after animation each frame and forces y rotation back to zero.
-		int yRot= 0;
 		Vector3 euler = transform.eulerAngles;
-		euler.y = yRot;
+		euler.y = 0;
 		transform.eulerAngles = euler;
 	}
 	
